@@ -1,33 +1,44 @@
-using System.Windows.Forms;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace SimpleFlowDesigner
 {
-    internal class NodeOutLine
+    public class NodeOutLine
     {
-        private Pen peng;
+        private Pen ThePen;
 
-        internal NodeOutLine()
+        public NodeOutLine()
         {
-            peng = new Pen(Color.Black, 3);
-        }
-
-        internal Pen DrawingPen
-        {
-            get { return peng; }
+            ThePen = new Pen(Color.Black, 3);
         }
 
         /// <summary>
-        /// Points must hold at least five entries; four segments join 0-1-2-3-4, so repeating the
-        /// first point as the last closes the shape.
+        /// Stores the caller's Pen object itself, so later changes to that pen affect this outline.
         /// </summary>
-        internal void DrawOutLine(Graphics Gp, Point[] Points)
+        public NodeOutLine(Pen ThePen)
         {
-            Gp.DrawLine(peng, Points[0], Points[1]);
-            Gp.DrawLine(peng, Points[1], Points[2]);
-            Gp.DrawLine(peng, Points[2], Points[3]);
-            Gp.DrawLine(peng, Points[3], Points[4]);
+            this.ThePen = ThePen;
         }
 
+        public void DrawOutLine(Graphics g, Point[] p)
+        {
+            // Lines join consecutive points, so the outline is closed only if the last point
+            // equals the first.
+            GraphicsPath Path = new GraphicsPath();
+            Path.AddLines(p);
+            g.DrawPath(ThePen, Path);
+        }
+
+        public Pen DrawingPen
+        {
+            get
+            {
+                return ThePen;
+            }
+            set
+            {
+                ThePen = value;
+            }
+        }
     }
 }
