@@ -52,13 +52,13 @@ namespace SimpleFlowDesigner
             ConnectorButton.Text = "Connector";
 
             // Images
-            ProcessNodeButton.Image = Image.FromFile("Resources\\PROCIconSmall.png");
+            ProcessNodeButton.Image = Image.FromFile("Resources/PROCIconSmall.png");
             // Paths are relative to the working directory, so FromFile throws if the Resources
             // folder is not beside the executable.
-            InputOutPutNodeButton.Image = Image.FromFile("Resources\\INOUTIconSmall.png");
-            DecisionNodeButton.Image = Image.FromFile("Resources\\DECIIconSmall.png");
-            PreDefinedProcessNodeButton.Image = Image.FromFile("Resources\\PREDIconSmall.png");
-            ConnectorButton.Image = Image.FromFile("Resources\\CONIIconSmall.png");
+            InputOutPutNodeButton.Image = Image.FromFile("Resources/INOUTIconSmall.png");
+            DecisionNodeButton.Image = Image.FromFile("Resources/DECIIconSmall.png");
+            PreDefinedProcessNodeButton.Image = Image.FromFile("Resources/PREDIconSmall.png");
+            ConnectorButton.Image = Image.FromFile("Resources/CONIIconSmall.png");
 
             // Back colours
             ProcessNodeButton.BackColor = Color.Transparent;
