@@ -143,10 +143,6 @@ namespace SimpleFlowDesigner
             Graphics Gp = e.Graphics;
             
             LA.Refresh(Gp);
-
-            // Graphics belongs to the PaintEventArgs and is disposed here after drawing, so
-            // nothing may draw with e.Graphics after this call.
-            Gp.Dispose();
         }
 
         public override string Text
