@@ -70,7 +70,10 @@ namespace SimpleFlowDesigner
                     ArrowState = ArrowStates.TopOrLeft;
                     break;
             }
-            lblNote.Visible = Boolean.Parse(NewLabelVisibleState);
+            // A new connector shows its label, so a stored hidden label is hidden as the editor
+            // hides it, which also narrows a vertical connector to its line.
+            if (!Boolean.Parse(NewLabelVisibleState))
+                ChangeLabelVisibleState();
             this.Location = new Point(int.Parse(LocationX),int.Parse(LocationY));
              
             

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace SimpleFlowDesigner
 {
@@ -12,6 +13,12 @@ namespace SimpleFlowDesigner
     public class SimpleFlowDesignerMain : System.Windows.Forms.Form
     {
         private System.Windows.Forms.MenuStrip msMain;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuOpen;
+        private System.Windows.Forms.ToolStripMenuItem mnuSave;
+        private System.Windows.Forms.OpenFileDialog ofdOpen;
+        private System.Windows.Forms.SaveFileDialog sfdSave;
         private DocumentContainer DocContainer;
 
         #region Windows Generated Code
@@ -31,15 +38,60 @@ namespace SimpleFlowDesigner
         private void InitializeComponent()
         {
             this.msMain = new System.Windows.Forms.MenuStrip();
+            this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOpen = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSave = new System.Windows.Forms.ToolStripMenuItem();
+            this.ofdOpen = new System.Windows.Forms.OpenFileDialog();
+            this.sfdSave = new System.Windows.Forms.SaveFileDialog();
             this.DocContainer = new SimpleFlowDesigner.DocumentContainer();
+            this.msMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // msMain
             // 
+            this.msMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFile});
             this.msMain.Location = new System.Drawing.Point(0, 0);
             this.msMain.Name = "msMain";
             this.msMain.Size = new System.Drawing.Size(792, 24);
             this.msMain.TabIndex = 0;
+            // 
+            // mnuFile
+            // 
+            this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuNew,
+            this.mnuOpen,
+            this.mnuSave});
+            this.mnuFile.Name = "mnuFile";
+            this.mnuFile.Text = "&File";
+            // 
+            // mnuNew
+            // 
+            this.mnuNew.Name = "mnuNew";
+            this.mnuNew.Text = "&New";
+            this.mnuNew.Click += new System.EventHandler(this.mnuNew_Click);
+            // 
+            // mnuOpen
+            // 
+            this.mnuOpen.Name = "mnuOpen";
+            this.mnuOpen.Text = "&Open...";
+            this.mnuOpen.Click += new System.EventHandler(this.mnuOpen_Click);
+            // 
+            // mnuSave
+            // 
+            this.mnuSave.Name = "mnuSave";
+            this.mnuSave.Text = "&Save...";
+            this.mnuSave.Click += new System.EventHandler(this.mnuSave_Click);
+            // 
+            // ofdOpen
+            // 
+            this.ofdOpen.Filter = "XML files (*.xml)|*.xml";
+            // 
+            // sfdSave
+            // 
+            this.sfdSave.DefaultExt = "xml";
+            this.sfdSave.Filter = "XML files (*.xml)|*.xml";
             // 
             // DocContainer
             // 
@@ -58,6 +110,8 @@ namespace SimpleFlowDesigner
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Simple Flow Designer";
             this.Resize += new System.EventHandler(this.SimpleFlowDesignerMain_Resize);
+            this.msMain.ResumeLayout(false);
+            this.msMain.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -74,9 +128,51 @@ namespace SimpleFlowDesigner
             DocContainer.SetSize();
         }
 
+        #region Public Methods
+
+        /// <summary>
+        /// Writes the diagram, nested pages included, to an XML file.
+        /// </summary>
+        public void SaveDocument(string FileName)
+        {
+            DocContainer.GetAllNodesXml().Save(FileName);
+        }
+
+        /// <summary>
+        /// Shows a saved diagram; LoadDoc fills the Start and End nodes of a new page.
+        /// </summary>
+        public void OpenDocument(string FileName)
+        {
+            DocContainer.NewDocument();
+            DocContainer.LoadDoc(XElement.Load(FileName));
+        }
+
+        #endregion
+
+        #region Event Handlers
+
         private void SimpleFlowDesignerMain_Resize(object sender, EventArgs e)
         {
             DocContainer.SetSize();
         }
+
+        private void mnuNew_Click(object sender, EventArgs e)
+        {
+            DocContainer.NewDocument();
+        }
+
+        private void mnuOpen_Click(object sender, EventArgs e)
+        {
+            if (ofdOpen.ShowDialog(this) == DialogResult.OK)
+                OpenDocument(ofdOpen.FileName);
+        }
+
+        private void mnuSave_Click(object sender, EventArgs e)
+        {
+            if (sfdSave.ShowDialog(this) == DialogResult.OK)
+                SaveDocument(sfdSave.FileName);
+        }
+
+        #endregion
     }
 }

@@ -33,6 +33,13 @@ namespace SimpleFlowDesigner.Tests
             get { return PageOf(Container); }
         }
 
+        /// <summary>The menu item with this text under the main menu with this text.</summary>
+        public ToolStripMenuItem MenuItem(string menu, string item)
+        {
+            ToolStripMenuItem top = Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == menu);
+            return top.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == item);
+        }
+
         public static NodeToolBar ToolBarOf(DocumentContainer container)
         {
             return container.Controls.OfType<NodeToolBar>().Single();
