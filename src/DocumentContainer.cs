@@ -32,7 +32,7 @@ namespace SimpleFlowDesigner
         #region Props
         public bool NodeToolBarHidden
         {
-            get { return NTB.Visible; }
+            get { return !NTB.Visible; }
             set
             {
                 if (value == true)
@@ -40,7 +40,7 @@ namespace SimpleFlowDesigner
                 else
                     ResizeDoc = SetSizeUnderBar;
 
-                NTB.Visible = value;
+                NTB.Visible = !value;
             }
         }
         #endregion
@@ -106,7 +106,7 @@ namespace SimpleFlowDesigner
         private void SetSizeFull()
         {
             ND.Location = new Point(0, 0);
-            ND.Size = new Size(this.Parent.Width, this.Parent.Height);
+            ND.Size = new Size(this.Width, this.Height);
         }
 
 

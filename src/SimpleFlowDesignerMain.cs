@@ -10,13 +10,17 @@ namespace SimpleFlowDesigner
     /// The main window: a menu strip over one document container, which holds the node tool bar
     /// and the page.
     /// </summary>
-    public class SimpleFlowDesignerMain : System.Windows.Forms.Form
+    public class SimpleFlowDesignerMain : System.Windows.Forms.Form, IHideToolBar
     {
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem mnuFile;
         private System.Windows.Forms.ToolStripMenuItem mnuNew;
         private System.Windows.Forms.ToolStripMenuItem mnuOpen;
         private System.Windows.Forms.ToolStripMenuItem mnuSave;
+        private System.Windows.Forms.ToolStripMenuItem mnuDocument;
+        private System.Windows.Forms.ToolStripMenuItem mnuResizePage;
+        private System.Windows.Forms.ToolStripMenuItem mnuHideToolBar;
+        private System.Windows.Forms.ToolStripMenuItem mnuRevealToolBar;
         private System.Windows.Forms.OpenFileDialog ofdOpen;
         private System.Windows.Forms.SaveFileDialog sfdSave;
         private DocumentContainer DocContainer;
@@ -42,6 +46,10 @@ namespace SimpleFlowDesigner
             this.mnuNew = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuOpen = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSave = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDocument = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuResizePage = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHideToolBar = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuRevealToolBar = new System.Windows.Forms.ToolStripMenuItem();
             this.ofdOpen = new System.Windows.Forms.OpenFileDialog();
             this.sfdSave = new System.Windows.Forms.SaveFileDialog();
             this.DocContainer = new SimpleFlowDesigner.DocumentContainer();
@@ -51,7 +59,8 @@ namespace SimpleFlowDesigner
             // msMain
             // 
             this.msMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuFile});
+            this.mnuFile,
+            this.mnuDocument});
             this.msMain.Location = new System.Drawing.Point(0, 0);
             this.msMain.Name = "msMain";
             this.msMain.Size = new System.Drawing.Size(792, 24);
@@ -83,6 +92,33 @@ namespace SimpleFlowDesigner
             this.mnuSave.Name = "mnuSave";
             this.mnuSave.Text = "&Save...";
             this.mnuSave.Click += new System.EventHandler(this.mnuSave_Click);
+            // 
+            // mnuDocument
+            // 
+            this.mnuDocument.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuResizePage,
+            this.mnuHideToolBar,
+            this.mnuRevealToolBar});
+            this.mnuDocument.Name = "mnuDocument";
+            this.mnuDocument.Text = "&Document";
+            // 
+            // mnuResizePage
+            // 
+            this.mnuResizePage.Name = "mnuResizePage";
+            this.mnuResizePage.Text = "&Resize Page...";
+            this.mnuResizePage.Click += new System.EventHandler(this.mnuResizePage_Click);
+            // 
+            // mnuHideToolBar
+            // 
+            this.mnuHideToolBar.Name = "mnuHideToolBar";
+            this.mnuHideToolBar.Text = "&Hide Node Tool Bar";
+            this.mnuHideToolBar.Click += new System.EventHandler(this.mnuHideToolBar_Click);
+            // 
+            // mnuRevealToolBar
+            // 
+            this.mnuRevealToolBar.Name = "mnuRevealToolBar";
+            this.mnuRevealToolBar.Text = "Re&veal Node Tool Bar";
+            this.mnuRevealToolBar.Click += new System.EventHandler(this.mnuRevealToolBar_Click);
             // 
             // ofdOpen
             // 
@@ -149,6 +185,22 @@ namespace SimpleFlowDesigner
 
         #endregion
 
+        #region IHideToolBar Members
+
+        public void HideToolBar()
+        {
+            DocContainer.NodeToolBarHidden = true;
+            DocContainer.RestDocSize();
+        }
+
+        public void RevealToolBar()
+        {
+            DocContainer.NodeToolBarHidden = false;
+            DocContainer.RestDocSize();
+        }
+
+        #endregion
+
         #region Event Handlers
 
         private void SimpleFlowDesignerMain_Resize(object sender, EventArgs e)
@@ -171,6 +223,21 @@ namespace SimpleFlowDesigner
         {
             if (sfdSave.ShowDialog(this) == DialogResult.OK)
                 SaveDocument(sfdSave.FileName);
+        }
+
+        private void mnuResizePage_Click(object sender, EventArgs e)
+        {
+            DocContainer.ShowResizeDialouge();
+        }
+
+        private void mnuHideToolBar_Click(object sender, EventArgs e)
+        {
+            HideToolBar();
+        }
+
+        private void mnuRevealToolBar_Click(object sender, EventArgs e)
+        {
+            RevealToolBar();
         }
 
         #endregion

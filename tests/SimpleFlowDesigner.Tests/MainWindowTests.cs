@@ -29,5 +29,24 @@ namespace SimpleFlowDesigner.Tests
                 Assert.Equal(892, TestWindow.DocumentOf(w.Container).Width);
             }
         }
+    
+        [Fact]
+        public void HidingTheToolBarLetsThePageFillTheAreaAndRevealingPutsItBack()
+        {
+            using (TestWindow w = new TestWindow())
+            {
+                NodeToolBar bar = TestWindow.ToolBarOf(w.Container);
+                NodeDocument page = TestWindow.DocumentOf(w.Container);
+                w.MenuItem("&Document", "&Hide Node Tool Bar").PerformClick();
+                Assert.False(bar.Visible);
+                Assert.True(w.Container.NodeToolBarHidden);
+                Assert.Equal(new Rectangle(Point.Empty, w.Container.Size), page.Bounds);
+
+                w.MenuItem("&Document", "Re&veal Node Tool Bar").PerformClick();
+                Assert.True(bar.Visible);
+                Assert.False(w.Container.NodeToolBarHidden);
+                Assert.Equal(bar.Bottom, page.Top);
+            }
+        }
     }
 }
