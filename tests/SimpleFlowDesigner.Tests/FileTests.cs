@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -35,7 +34,7 @@ namespace SimpleFlowDesigner.Tests
                     TestWindow.Drag(TestWindow.ButtonOf(process, "+"), new Point(5, 5), new Point(-95, -75));
                     TestWindow.Drag(TestWindow.ButtonOf(process, "R"), new Point(5, 5), new Point(35, 25));
                     TestWindow.ButtonOf(process, "T").PerformClick();
-                    NodeTextEditorForm editor = (NodeTextEditorForm)typeof(TextEdit).GetField("TEForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    NodeTextEditorForm editor = TestWindow.TextEditor;
                     editor.Controls["tbxText"].Text = "Read the file";
                     ((Button)editor.Controls["BtnUpdate"]).PerformClick();
                     w.Add<InputOutPutNode>("InputOutPut Node");

@@ -68,6 +68,12 @@ namespace SimpleFlowDesigner.Tests
             return Add<T>(Container, button);
         }
 
+        /// <summary>The one Text Editor that every node's T button opens.</summary>
+        public static NodeTextEditorForm TextEditor
+        {
+            get { return (NodeTextEditorForm)typeof(TextEdit).GetField("TEForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+        }
+
         /// <summary>Selects the node as a mouse enter does, so its buttons show.</summary>
         public static void Select(Control node)
         {
