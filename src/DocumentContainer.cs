@@ -114,8 +114,8 @@ namespace SimpleFlowDesigner
         {
 
             ND.Location = new Point(0, NTB.Location.Y + NTB.Height);
-            // Height takes away this panel's own Y offset, not the height of the bar.
-            ND.Size = new Size(this.Width, this.Height - this.Location.Y);
+            // The page fills the height left under the bar.
+            ND.Size = new Size(this.Width, this.Height - ND.Location.Y);
         }
         #endregion
     }
