@@ -57,6 +57,16 @@ namespace SimpleFlowDesigner
             StartCreated = false;
         }
 
+        /// <summary>
+        /// The outline pen is released with the node.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                ForePen.Dispose();
+            base.Dispose(disposing);
+        }
+
         #region ISaveMyself Members
 
         public XElement ProfileMe()
@@ -129,7 +139,7 @@ namespace SimpleFlowDesigner
 
                     new Point(XRight, InteriorPadding),
 
-                    new Point(this.Width - InteriorPadding - XLeft / 2, this.Height / 2),
+                    new Point(this.Width - (InteriorPadding + XLeft) / 2, this.Height / 2),
 
                     new Point(XRight, this.Height - InteriorPadding)
                 };
