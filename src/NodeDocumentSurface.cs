@@ -52,7 +52,8 @@ namespace SimpleFlowDesigner
 
         public void NewDocument()
         {
-            if (Controls.Count > 0) Controls.Clear();
+            // Disposing a node also removes it from the surface.
+            while (Controls.Count > 0) Controls[0].Dispose();
 
             // Detached so the two terminals are not centred one by one. Reattached once both are
             // placed.

@@ -24,9 +24,11 @@ namespace SimpleFlowDesigner
         {
             // Lines join consecutive points, so the outline is closed only if the last point
             // equals the first.
-            GraphicsPath Path = new GraphicsPath();
-            Path.AddLines(p);
-            g.DrawPath(ThePen, Path);
+            using (GraphicsPath Path = new GraphicsPath())
+            {
+                Path.AddLines(p);
+                g.DrawPath(ThePen, Path);
+            }
         }
 
         public Pen DrawingPen
