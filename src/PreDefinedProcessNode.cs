@@ -9,7 +9,7 @@ namespace SimpleFlowDesigner
     internal class PreDefinedProcessNode : MoveableNode, ISaveMyself
     {
         private DocumentContainer Process = new DocumentContainer();
-        private DlNodeNR DN = new DlNodeNR();
+        private DeleteNodeNR DN = new DeleteNodeNR();
         private NodeResize NR = new NodeResize();
         private NodeOutLine NO = new NodeOutLine();
         private NodeDocResize NDR = new NodeDocResize();

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 namespace SimpleFlowDesigner
 {
-    class DlNodeNR : NodeControl
+    class DeleteNodeNR : NodeControl
     {
-        public DlNodeNR()
+        public DeleteNodeNR()
         {
             Text = "D";
         }
