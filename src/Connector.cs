@@ -490,20 +490,19 @@ namespace SimpleFlowDesigner
         }
 
         /// <summary>
-        /// The arguments are passed in the order parent size, far edge, connector size, despite the
-        /// names. For example, a parent of 500, location 300 and size 300 give 300 - 100 - 1 = 199,
-        /// so the edge ends at 499, inside the parent.
+        /// For example, a parent of 500, location 300 and size 300 give 300 - 100 - 1 = 199, so the
+        /// edge ends at 499, inside the parent.
         /// </summary>
-        private int ShrinkNode(int TotalLoc, int LocationOver, int ParentsSize)
+        private int ShrinkNode(int ParentSize, int FarEdge, int NodeSize)
         {
-            int OverLapSize = TotalLoc - LocationOver;
-            return ParentsSize + OverLapSize - 1;
+            int OverLapSize = ParentSize - FarEdge;
+            return NodeSize + OverLapSize - 1;
         }
 
-        private Boolean IsOverBounds(int ParentParentWidth, int LocationAndSize)
+        private Boolean IsOverBounds(int ParentSize, int LocationAndSize)
         {
 
-            if (ParentParentWidth < LocationAndSize)
+            if (ParentSize < LocationAndSize)
                 return true;
             else
                 return false;

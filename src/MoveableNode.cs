@@ -76,30 +76,30 @@ namespace SimpleFlowDesigner {
 		/// example, with parent width 500, X 450 and width 100: 100 + (500 - 550) - 1 = 49.
 		/// </summary>
 		public void SetSizeInParentBounds() {
-			int TempHolder = this.Location.X + this.Size.Width ;
-			int TempHolder2 = this.Location.Y + this.Size.Height ;
+			int RightEdge = this.Location.X + this.Size.Width ;
+			int BottomEdge = this.Location.Y + this.Size.Height ;
 
-			bool IsSizeOverWidthBounds = IsOverBounds( this.Parent.Size.Width , TempHolder ) ;
-			bool IsSizeOverHeightBounds = IsOverBounds( this.Parent.Size.Height , TempHolder2 ) ;
+			bool IsSizeOverWidthBounds = IsOverBounds( this.Parent.Size.Width , RightEdge ) ;
+			bool IsSizeOverHeightBounds = IsOverBounds( this.Parent.Size.Height , BottomEdge ) ;
 
 			if(IsSizeOverWidthBounds) {
-				this.Size = new Size( ShrinkNode( this.Parent.Size.Width , TempHolder , this.Size.Width ) , this.Size.Height ) ;
+				this.Size = new Size( ShrinkNode( this.Parent.Size.Width , RightEdge , this.Size.Width ) , this.Size.Height ) ;
 				this.Refresh();
 			}
 			if(IsSizeOverHeightBounds){
-				this.Size = new Size( this.Size.Width , ShrinkNode( this.Parent.Size.Height , TempHolder2 , this.Size.Height )) ;
+				this.Size = new Size( this.Size.Width , ShrinkNode( this.Parent.Size.Height , BottomEdge , this.Size.Height )) ;
 				this.Refresh();
 			}
 
 		}
 
-		private int ShrinkNode( int TotalLoc , int LocationOver , int ParentsSize ) {
-			int PushBack = TotalLoc - LocationOver ;
-			return ParentsSize + PushBack -1 ;
+		private int ShrinkNode( int ParentSize , int FarEdge , int NodeSize ) {
+			int PushBack = ParentSize - FarEdge ;
+			return NodeSize + PushBack -1 ;
 		}
 
-		private bool IsOverBounds( int ParentParentWidth , int LocationAndSize ) {
-			return (ParentParentWidth < LocationAndSize) ;
+		private bool IsOverBounds( int ParentSize , int LocationAndSize ) {
+			return (ParentSize < LocationAndSize) ;
 		}
 		#endregion
 
