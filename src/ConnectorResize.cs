@@ -110,7 +110,7 @@ namespace SimpleFlowDesigner
             // The move handler is attached only between mouse down and mouse up, so moving the
             // pointer resizes only while the button is held. The parent must implement
             // IHideShowChildren.
-            MouseMove -= new MouseEventHandler(NodeMove_MouseMove);
+            MouseMove -= new MouseEventHandler(ConnectorResize_MouseMove);
             
             ((IHideShowChildren)Parent).SetSizeInParentBounds();
         }
@@ -119,7 +119,7 @@ namespace SimpleFlowDesigner
         {
             base.OnMouseDown(mevent);
 
-            MouseMove += new MouseEventHandler(NodeMove_MouseMove);
+            MouseMove += new MouseEventHandler(ConnectorResize_MouseMove);
 
             // Records the press point so the first move is measured from it rather than from a
             // stale position.
@@ -143,7 +143,7 @@ namespace SimpleFlowDesigner
             DrawArrow(pevent.Graphics);
         }
 
-        protected void NodeMove_MouseMove(object sender, MouseEventArgs e)
+        protected void ConnectorResize_MouseMove(object sender, MouseEventArgs e)
         {
             GrowShrink(e);
         }

@@ -22,12 +22,12 @@ namespace SimpleFlowDesigner {
 		/// </summary>
 		protected override void OnMouseUp( MouseEventArgs mevent ) {
 			base.OnMouseUp( mevent ) ;
-			this.MouseMove -= new MouseEventHandler(NodeMove_MouseMove) ;
+			this.MouseMove -= new MouseEventHandler(NodeResize_MouseMove) ;
 			((IHideShowChildren)this.Parent).SetSizeInParentBounds() ;
 		}
 		protected override void OnMouseDown( MouseEventArgs mevent ) {
 			base.OnMouseDown( mevent ) ;
-			this.MouseMove += new MouseEventHandler(NodeMove_MouseMove) ;
+			this.MouseMove += new MouseEventHandler(NodeResize_MouseMove) ;
 
 			LastPos.X = mevent.X ;
 			LastPos.Y = mevent.Y ;
@@ -35,7 +35,7 @@ namespace SimpleFlowDesigner {
 		
 
 		#region Methods - Private
-		protected void NodeMove_MouseMove( object sender, MouseEventArgs e ) { 
+		protected void NodeResize_MouseMove( object sender, MouseEventArgs e ) { 
 			GrowShrink( e ) ;
 		}
 		#endregion
