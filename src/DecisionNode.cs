@@ -81,7 +81,7 @@ namespace SimpleFlowDesigner
         /// </summary>
         private int HalfDimention(int Dimention)
         {
-            return Dimention /= 2;
+            return Dimention / 2;
         }
         #endregion
     }

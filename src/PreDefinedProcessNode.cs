@@ -85,14 +85,12 @@ namespace SimpleFlowDesigner
 
         private Point[] UpdatePoints()
         {
-            Point[] DrawnPoints;
-            Point[] TempArray = new Point[] { new Point(InteriorPadding, InteriorPadding),
+            Point[] DrawnPoints = new Point[] { new Point(InteriorPadding, InteriorPadding),
                     new Point(this.Width - InteriorPadding, InteriorPadding),
                     new Point(this.Width - InteriorPadding, this.Height - InteriorPadding),
                     new Point(InteriorPadding, this.Height - InteriorPadding),
                     new Point(InteriorPadding,InteriorPadding)
                 };
-            DrawnPoints = TempArray;
             return DrawnPoints;
         }
 

@@ -19,7 +19,7 @@ namespace SimpleFlowDesigner
         /// </summary>
         public void ParentClosing()
         {
-            if((object)TEForm.EditingNode == (object)this.Parent)
+            if(TEForm.EditingNode == this.Parent)
                 TEForm.ReverseUpdatableState();
         }
 
@@ -28,7 +28,7 @@ namespace SimpleFlowDesigner
         {
             base.OnClick(e);
 
-            TEForm.EditingNode = (NodeBase)(object)this.Parent;
+            TEForm.EditingNode = (NodeBase)this.Parent;
         }
         #endregion
     }
