@@ -11,7 +11,6 @@ namespace SimpleFlowDesigner {
 		}
 	}
 
-	#region NodeSizer : NodeControl
 	#region RotateNode : NodeControl
 	/// <summary>
 	/// Button that sits on a Connector. It assumes its parent is a Connector and asks it to switch
@@ -27,6 +26,5 @@ namespace SimpleFlowDesigner {
 			((Connector) this.Parent).SwitchOrientation() ;
 		}
 	}
-	#endregion
 	#endregion
 }

@@ -2,7 +2,6 @@ namespace SimpleFlowDesigner {
 	using System;
 	using System.Windows.Forms ;
 	
-	#region NodeSizer : NodeControl
 	#region NodeProperties : NodeControl
 	class NodeProperties : NodeControl {
 		/// <summary>
@@ -19,6 +18,5 @@ namespace SimpleFlowDesigner {
 			LE.EditingNode = (Connector)this.Parent ;
 		}
 	}
-	#endregion
 	#endregion
 }

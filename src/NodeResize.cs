@@ -2,7 +2,7 @@ namespace SimpleFlowDesigner {
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	#region NodeSizer : NodeControl
+	#region NodeResize : NodeControl
 	/// <summary>
 	/// Drag handle for resizing its MoveableNode parent. The drag is tracked by attaching MouseMove
 	/// only between MouseDown and MouseUp.
