@@ -60,17 +60,17 @@ namespace SimpleFlowDesigner
         private Point[] UpdatePoints()
         {
             int HalfHeight = HalfDimention(this.Height);
-            int HallWidth = HalfDimention(this.Width);
+            int HalfWidth = HalfDimention(this.Width);
             Point[] points =
                 {
-                    new Point(HallWidth, InteriorPadding),
+                    new Point(HalfWidth, InteriorPadding),
                     new Point(this.Width - InteriorPadding, HalfHeight),
 
-                    new Point(HallWidth, this.Height - InteriorPadding),
+                    new Point(HalfWidth, this.Height - InteriorPadding),
                     
                     new Point(InteriorPadding, HalfHeight),
 
-                    new Point(HallWidth, InteriorPadding),
+                    new Point(HalfWidth, InteriorPadding),
                 };
 
             return points;

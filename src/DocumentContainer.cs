@@ -58,7 +58,7 @@ namespace SimpleFlowDesigner
             ResizeDoc();
         }
 
-        public void RestDocSize()
+        public void ResetDocSize()
         {
             ResizeDoc();
         }

@@ -190,13 +190,13 @@ namespace SimpleFlowDesigner
         public void HideToolBar()
         {
             DocContainer.NodeToolBarHidden = true;
-            DocContainer.RestDocSize();
+            DocContainer.ResetDocSize();
         }
 
         public void RevealToolBar()
         {
             DocContainer.NodeToolBarHidden = false;
-            DocContainer.RestDocSize();
+            DocContainer.ResetDocSize();
         }
 
         #endregion
